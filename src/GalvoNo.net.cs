@@ -57,9 +57,9 @@ namespace GalvoNo
             if (args.Name.StartsWith("ITHit.WebDAV.Server.Wizard", StringComparison.InvariantCultureIgnoreCase))
             {
                 // The escaped code base is turned into a local file path through Uri, so the DLL
-                // is loaded from the folder of the calling assembly.
+                // is loaded from the folder of this program's assembly.
                 return Assembly.LoadFrom(Path.Combine(
-                    Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath), "ITHit.WebDAV.Server.Wizard.dll"));
+                    Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath), "ITHit.WebDAV.Server.Wizard.dll"));
             }
             else
             {

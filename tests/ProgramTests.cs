@@ -12,9 +12,14 @@ namespace GalvoNo.Tests
     {
         static readonly Type Program = Assembly.Load("GalvoNo").GetType("GalvoNo.Program", true);
 
-        static object Call(string name, params object[] args)
+        static MethodInfo Method(string name)
         {
-            return Program.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+            return Program.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic);
+        }
+
+        static object Main(params string[] args)
+        {
+            return Method("Main").Invoke(null, new object[] { args });
         }
 
         [Fact]
@@ -32,7 +37,7 @@ namespace GalvoNo.Tests
                     }
                 };
                 timer.Start();
-                Assert.Equal(0, Call("Main", new object[] { new[] { "license" } }));
+                Assert.Equal(0, Main("license"));
             }
             Assert.Equal("Registration Wizard", title);
         }
@@ -40,8 +45,18 @@ namespace GalvoNo.Tests
         [Fact]
         public void NoArgumentReturnsOneAndOtherCommandsZero()
         {
-            Assert.Equal(1, Call("Main", new object[] { new string[0] }));
-            Assert.Equal(0, Call("Main", new object[] { new[] { "install" } }));
+            Assert.Equal(1, Main());
+            Assert.Equal(0, Main("install"));
+        }
+
+        [Fact]
+        public void ResolveHandlerLoadsTheWizardFromTheProgramFolder()
+        {
+            // DynamicInvoke calls the handler from the core library, as the runtime does.
+            Delegate handler = Delegate.CreateDelegate(typeof(ResolveEventHandler), Method("currentDomain_AssemblyResolve"));
+            Assembly wizard = (Assembly)handler.DynamicInvoke(AppDomain.CurrentDomain, new ResolveEventArgs("ITHit.WebDAV.Server.Wizard, Version=1.0.0.0"));
+            Assert.Equal(new Uri(new Uri(Program.Assembly.CodeBase), "ITHit.WebDAV.Server.Wizard.dll"), new Uri(wizard.CodeBase));
+            Assert.Null(handler.DynamicInvoke(AppDomain.CurrentDomain, new ResolveEventArgs("Other")));
         }
     }
 }
